@@ -63,6 +63,15 @@ namespace NotepadEnhanced.Tests
         }
 
         /// <summary>
+        /// Checks a CheckBox or RadioButton field, as setting Checked in code does.
+        /// </summary>
+        public static void Check(object owner, string name)
+        {
+            var control = Field<ButtonBase>(owner, name);
+            control.GetType().GetProperty("Checked").SetValue(control, true);
+        }
+
+        /// <summary>
         /// Clicks a control as the mouse does, raising its Click event.
         /// </summary>
         public static void Click(Control control)
