@@ -7,6 +7,18 @@ namespace NotepadEnhanced
     /// </summary>
     public class PlainTextBox : RichTextBox
     {
+        private bool _showSelectionMargin;
+
+        /// <summary>
+        /// Mono's RichTextBox drops this value and draws no margin, so the box keeps it and hands
+        /// it on to the RichTextBox, which draws the margin where it can (.NET).
+        /// </summary>
+        public new bool ShowSelectionMargin
+        {
+            get { return _showSelectionMargin; }
+            set { _showSelectionMargin = base.ShowSelectionMargin = value; }
+        }
+
         /// <summary>
         /// Searches forward from the end of the selection and selects the match. With no further
         /// match the caret goes back to the start, so the next search begins at the top.
