@@ -9,6 +9,12 @@ namespace NotepadEnhanced
     {
         private bool _showSelectionMargin;
 
+        public PlainTextBox()
+        {
+            // Find Next selects its match while the focus stays in the find panel.
+            HideSelection = false;
+        }
+
         /// <summary>
         /// Mono's RichTextBox drops this value and draws no margin, so the box keeps it and hands
         /// it on to the RichTextBox, which draws the margin where it can (.NET).

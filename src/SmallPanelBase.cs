@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace NotepadEnhanced
@@ -16,9 +15,8 @@ namespace NotepadEnhanced
             {
                 Text = "x",
                 FlatStyle = FlatStyle.Flat,
-                Size = new Size(20, 20),
-                Location = new Point(Width - 22, 2),
-                Anchor = AnchorStyles.Top | AnchorStyles.Right,
+                Width = 24,
+                Dock = DockStyle.Right,
                 TabStop = false
             };
             btnClose.FlatAppearance.BorderSize = 0;
