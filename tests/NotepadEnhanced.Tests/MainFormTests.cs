@@ -27,11 +27,12 @@ namespace NotepadEnhanced.Tests
         public void OpenMovesARepeatedPathToTheFrontAndKeepsQueSize()
         {
             Settings.Default.QueEnabled = true;
-            Settings.Default.QueSize = 2;
+            Settings.Default.QueSize = 3;
             Settings.Default.RecentFiles = new StringCollection();
             var a = Path.GetTempFileName();
             var b = Path.GetTempFileName();
             var c = Path.GetTempFileName();
+            var d = Path.GetTempFileName();
             File.WriteAllText(a, "first file");
 
             foreach (var path in new[] { a, b, a })
@@ -41,8 +42,11 @@ namespace NotepadEnhanced.Tests
             Assert.Equal(new[] { a, b }, Settings.Default.RecentFiles.Cast<string>());
             Assert.Equal("first file", Main.PtbActive.Text);
 
-            Ui.WithDialog(() => Menu("openMenuItem"), dialog => Ui.PickFile(dialog, c));
-            Assert.Equal(new[] { c, a }, Settings.Default.RecentFiles.Cast<string>());
+            foreach (var path in new[] { c, d })
+            {
+                Ui.WithDialog(() => Menu("openMenuItem"), dialog => Ui.PickFile(dialog, path));
+            }
+            Assert.Equal(new[] { d, c, a }, Settings.Default.RecentFiles.Cast<string>());
         }
     }
 }

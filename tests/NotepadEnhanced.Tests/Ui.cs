@@ -33,11 +33,12 @@ namespace NotepadEnhanced.Tests
 
         public void Dispose()
         {
-            Main.Dispose();
+            // Put back before the window goes, since closing it saves the settings.
             foreach (var saved in _saved)
             {
                 Settings.Default[saved.Key] = saved.Value;
             }
+            Main.Dispose();
         }
 
         /// <summary>
