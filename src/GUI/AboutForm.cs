@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 
 namespace NotepadEnhanced.GUI
@@ -8,11 +9,19 @@ namespace NotepadEnhanced.GUI
     public static class AboutForm
     {
         /// <summary>
-        /// Opens the address in the desktop's browser.
+        /// Opens the address in the desktop's browser. Mono's Process.Start(address) fails on Linux
+        /// even where xdg-open is installed, so there the address is handed to xdg-open itself.
         /// </summary>
         public static void GotoAdress(string address)
         {
-            Process.Start(address);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", address);
+            }
+            else
+            {
+                Process.Start(address);
+            }
         }
     }
 }
