@@ -235,6 +235,14 @@ namespace NotepadEnhanced
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             Settings.Default.Save();
+            // Under Mono, Application.Exit called from a dialog (the restart after the language
+            // prompt) closes the windows but leaves the message loop, and so the process, running.
+            if (e.CloseReason == CloseReason.ApplicationExitCall)
+            {
+                var exitTimer = new Timer { Interval = 1 };
+                exitTimer.Tick += (sender, args) => Environment.Exit(0);
+                exitTimer.Start();
+            }
             base.OnFormClosing(e);
         }
 
