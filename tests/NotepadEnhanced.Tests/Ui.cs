@@ -4,7 +4,6 @@ using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using NotepadEnhanced.Properties;
 using Xunit;
@@ -143,20 +142,6 @@ namespace NotepadEnhanced.Tests
         public static string MessageText(Form messageBox)
         {
             return Field<string>(messageBox, "msgbox_text");
-        }
-
-        /// <summary>
-        /// Pumps the message loop until done holds, for 30 seconds at the most.
-        /// </summary>
-        public static void WaitFor(Func<bool> done)
-        {
-            var until = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(done());
         }
     }
 }
