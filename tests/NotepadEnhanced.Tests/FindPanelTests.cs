@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using NotepadEnhanced.Properties;
 using Xunit;
@@ -51,6 +53,18 @@ namespace NotepadEnhanced.Tests
             _findNext.PerformClick();
             Assert.Equal(0, Main.PtbActive.SelectionStart);
             Assert.Equal(3, Main.PtbActive.SelectionLength);
+        }
+
+        [Fact]
+        public void HoveringThePatternBoxKeepsItsWindow()
+        {
+            var handle = _panel.PatternBox.Handle;
+            foreach (var hover in new[] { "OnMouseEnter", "OnMouseLeave" })
+            {
+                typeof(Control).GetMethod(hover, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(_panel.PatternBox, new object[] { EventArgs.Empty });
+            }
+            Assert.Equal(handle, _panel.PatternBox.Handle);
         }
     }
 }
