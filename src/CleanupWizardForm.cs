@@ -130,14 +130,14 @@ namespace NotepadEnhanced
         
         void CapitalizeFirstLetterInSentences()
         {
-            // A sentence needs at least two leading characters, the second a word character, and
+            // A sentence starts at a non-space character, optionally followed by a word character, and
             // ends at '.', '!' or '?' followed by whitespace or line end.
-            var regex = new Regex(@"(\S(?<First_Letter>\w).+?[.!?])(?=\s+|$)", _options);
+            var regex = new Regex(@"(\S(?<First_Letter>\w?).+?[.!?])(?=\s+|$)", _options);
             var matches = regex.Matches(_activePTB.Text);
             foreach (Match m in matches)
             {
-                // The pattern puts one non-space character before First_Letter, so the match
-                // starts one position earlier and that leading character is the one capitalized.
+                // The pattern puts one non-space character before First_Letter (which may be empty), so
+                // the match starts one position earlier and that leading character is the one capitalized.
                 var index = m.Groups["First_Letter"].Index - 1;
                 var c = _activePTB.Text[index];
                 _activePTB.Text = _activePTB.Text.Remove(index, 1);

@@ -14,7 +14,7 @@ namespace NotepadEnhanced.Helpers
         /// </summary>
         public static string CapitalizeFirstLetterInSentences(string text)
         {
-            var regex = new Regex(@"(\S(?<First_Letter>\w).+?[.!?])(?=\s+|$)", RegexOptions.Multiline);
+            var regex = new Regex(@"(\S(?<First_Letter>\w?).+?[.!?])(?=\s+|$)", RegexOptions.Multiline);
             var chars = text.ToCharArray();
             foreach (Match m in regex.Matches(text))
             {

@@ -25,10 +25,10 @@ namespace NotepadEnhanced.Tests
         [Fact]
         public void ChosenOptionsChangeTheActiveText()
         {
-            var result = Cleanup("hello  world.\t\tthis is caf\u00e9 time.\n\n\nwe can't stop.",
+            var result = Cleanup("hello  world. a cat sat.\t\tthis is caf\u00e9 time.\n\n\nwe can't stop.",
                 "chkRemoveSpaces", "chkRemoveTabbing", "chkRemoveExtended", "chkCapitalize", "chkExpand", "radioRemoveEmpty");
 
-            Assert.Equal("Hello world.\tThis is caf time.\nWe cannot stop.", result);
+            Assert.Equal("Hello world. A cat sat.\tThis is caf time.\nWe cannot stop.", result);
         }
 
         [Fact]

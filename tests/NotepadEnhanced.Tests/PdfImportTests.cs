@@ -44,14 +44,14 @@ namespace NotepadEnhanced.Tests
         [Fact]
         public void AllPagesComeIntoANewTabWithTheChosenCleanups()
         {
-            var path = WritePdf("first page here.", "second page here.", "third page here.");
+            var path = WritePdf("first page here. a cat sat.", "second page here.", "third page here.");
 
             Import(path, pdfForm => Ui.Check(pdfForm, "chkCapitalize"));
 
             Assert.Equal(2, Main.PlainTextBoxes.Count);
             Assert.Equal(Path.GetFileName(path), Main.PtbActive.Parent.Tag);
-            // The form joins the pages as extracted, so only the first sentence stands after whitespace.
-            Assert.Equal("First page here.second page here.third page here.", Main.PtbActive.Text);
+            // The form joins the pages as extracted, so the later pages' sentences stand after no whitespace.
+            Assert.Equal("First page here. A cat sat.second page here.third page here.", Main.PtbActive.Text);
         }
 
         [Fact]
