@@ -1,6 +1,4 @@
-using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using NotepadEnhanced.Properties;
 using Xunit;
@@ -59,11 +57,8 @@ namespace NotepadEnhanced.Tests
         public void HoveringThePatternBoxKeepsItsWindow()
         {
             var handle = _panel.PatternBox.Handle;
-            foreach (var hover in new[] { "OnMouseEnter", "OnMouseLeave" })
-            {
-                typeof(Control).GetMethod(hover, BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(_panel.PatternBox, new object[] { EventArgs.Empty });
-            }
+            Ui.Raise(_panel.PatternBox, "OnMouseEnter");
+            Ui.Raise(_panel.PatternBox, "OnMouseLeave");
             Assert.Equal(handle, _panel.PatternBox.Handle);
         }
     }

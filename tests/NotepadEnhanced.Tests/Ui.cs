@@ -76,7 +76,15 @@ namespace NotepadEnhanced.Tests
         /// </summary>
         public static void Click(Control control)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            Raise(control, "OnClick");
+        }
+
+        /// <summary>
+        /// Calls a control's On… method (OnClick, OnMouseEnter) as the mouse does, raising its event.
+        /// </summary>
+        public static void Raise(Control control, string onMethod)
+        {
+            typeof(Control).GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(control, new object[] { EventArgs.Empty });
         }
 
