@@ -440,6 +440,13 @@ namespace NotepadEnhanced.GUI {
         }
 
         private void backgroundWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
+            if (e.Error != null) {
+                this.progressBar.Visible = false;
+                ResetGUI();
+                MsgBox.Show(e.Error.Message);
+                return;
+            }
+
             // Setting DialogResult closes the modal dialog so the caller can read PDFText.
             this.DialogResult = DialogResult.OK;
             this.progressBar.Visible = false;

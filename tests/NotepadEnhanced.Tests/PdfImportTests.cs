@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using UglyToad.PdfPig.Content;
 using UglyToad.PdfPig.Core;
@@ -77,6 +78,37 @@ namespace NotepadEnhanced.Tests
             Import(path, pdfForm => { });
 
             Assert.Equal("CHAPTER 1 and Chapter 2 and Chapter 3 in chap ters", Main.PtbActive.Text);
+        }
+
+        [Fact]
+        public void APageThatCannotBeReadShowsTheErrorAndAddsNoTab()
+        {
+            // The second page names a font that its resources do not hold (same length, so the
+            // file's offsets stay right).
+            var path = WritePdf("page one", "page two");
+            var latin1 = Encoding.GetEncoding(28591);
+            var text = latin1.GetString(File.ReadAllBytes(path));
+            var at = text.LastIndexOf("/F1 1 0 R");
+            File.WriteAllBytes(path, latin1.GetBytes(text.Remove(at, 3).Insert(at, "/F2")));
+            string message = null;
+            IDisposable waitForBox = null;
+
+            Ui.WithDialog(() => Menu("importPdfMenuItem"), pdfForm =>
+            {
+                Ui.OnDialog(fileDialog => Ui.PickFile(fileDialog, path));
+                Ui.Field<Button>(pdfForm, "btnPick").PerformClick();
+                waitForBox = Ui.OnDialog(box =>
+                {
+                    message = Ui.MessageText(box);
+                    box.Close();
+                    pdfForm.Close();
+                });
+                Ui.Field<Button>(pdfForm, "btnBeginParsing").PerformClick();
+            });
+            waitForBox.Dispose();
+
+            Assert.Contains("F1", message);
+            Assert.Single(Main.PlainTextBoxes);
         }
 
         [Fact]

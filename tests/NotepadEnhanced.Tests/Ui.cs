@@ -115,9 +115,10 @@ namespace NotepadEnhanced.Tests
         }
 
         /// <summary>
-        /// Acts on the next modal dialog that opens, once it is shown.
+        /// Acts on the next modal dialog that opens, once it is shown; disposing the result stops
+        /// the wait.
         /// </summary>
-        public static void OnDialog(Action<Form> act)
+        public static IDisposable OnDialog(Action<Form> act)
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -132,6 +133,7 @@ namespace NotepadEnhanced.Tests
                 act(dialog);
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>
