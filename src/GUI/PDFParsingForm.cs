@@ -402,7 +402,7 @@ namespace NotepadEnhanced.GUI {
 
             _pdfText = strBuild.ToString();
 
-            byte[] tempString = System.Text.Encoding.Convert(System.Text.Encoding.Default, System.Text.Encoding.UTF8, System.Text.Encoding.Default.GetBytes(this._pdfText));
+            byte[] tempString = System.Text.Encoding.Convert(System.Text.Encoding.UTF8, System.Text.Encoding.UTF8, System.Text.Encoding.UTF8.GetBytes(this._pdfText));
             _pdfText = System.Text.Encoding.UTF8.GetString(tempString);
 
         }

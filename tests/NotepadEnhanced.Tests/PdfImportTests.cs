@@ -45,14 +45,15 @@ namespace NotepadEnhanced.Tests
         [Fact]
         public void AllPagesComeIntoANewTabWithTheChosenCleanups()
         {
-            var path = WritePdf("first page here. a cat sat.", "second page here.", "third page here.");
+            // £ is outside ASCII, the tests' system code page (test.runsettings sets LANG=C).
+            var path = WritePdf("first page here. a cat sat.", "second page here.", "third page here, £5.");
 
             Import(path, pdfForm => Ui.Check(pdfForm, "chkCapitalize"));
 
             Assert.Equal(2, Main.PlainTextBoxes.Count);
             Assert.Equal(Path.GetFileName(path), Main.PtbActive.Parent.Tag);
             // The form joins the pages as extracted, so the later pages' sentences stand after no whitespace.
-            Assert.Equal("First page here. A cat sat.second page here.third page here.", Main.PtbActive.Text);
+            Assert.Equal("First page here. A cat sat.second page here.third page here, £5.", Main.PtbActive.Text);
         }
 
         [Fact]
