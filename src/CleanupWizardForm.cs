@@ -67,7 +67,7 @@ namespace NotepadEnhanced
             {
                 for (var i = 0; i < _activePTB.Text.Length; i++)
                 {
-                    if (_activePTB.Text[i] > 128)
+                    if (_activePTB.Text[i] > 127)
                     {
                         _activePTB.Text = _activePTB.Text.Remove(i, 1);
                         // Step back so the character that shifted into position i is checked too.

@@ -66,6 +66,7 @@ namespace NotepadEnhanced
             int x = chkMatchCase.Location.X + chkMatchCase.Width;
             int width = (this.Width - chkMatchCase.Location.X) + chkMatchCase.Width;
             e.Graphics.FillRectangle(brsh, x, 0, width, this.Height);
+            brsh.Dispose();
 
             // Base painting comes after the fill so Paint handlers draw over the gradient.
             base.OnPaint(e);

@@ -48,6 +48,12 @@ namespace NotepadEnhanced {
             }
         }
         
+        internal static string InvalidPageRange {
+            get {
+                return ResourceManager.GetString("InvalidPageRange", resourceCulture);
+            }
+        }
+        
         internal static string PDFFilter {
             get {
                 return ResourceManager.GetString("PDFFilter", resourceCulture);

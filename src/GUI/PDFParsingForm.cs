@@ -285,6 +285,8 @@ namespace NotepadEnhanced.GUI {
             if (ofd.ShowDialog() == DialogResult.OK) {
                 _pdfFileName = ofd.FileName;
                 try {
+                    if (_pdfReader != null)
+                        _pdfReader.Close();
                     _pdfReader = new PdfReader(_pdfFileName);
                     _pdfReader.RemoveAnnotations();
                     _pdfReader.RemoveFields();
@@ -325,6 +327,10 @@ namespace NotepadEnhanced.GUI {
         }
 
         private void btnBeginParsing_Click(object sender, EventArgs e) {
+            if (radioRange.Checked && nudFromPage.Value > nudToPage.Value) {
+                MsgBox.Show(Strings.InvalidPageRange);
+                return;
+            }
             this.btnBeginParsing.Enabled = false;
             this.progressBar.Visible = true;
 
@@ -349,7 +355,7 @@ namespace NotepadEnhanced.GUI {
                 for (int i = 0; i < _pdfText.Length; i++) {
                     // Decrementing i after a removal re-checks the index, because the next
                     // character has shifted into it.
-                    if (_pdfText[i] > 128)
+                    if (_pdfText[i] > 127)
                         _pdfText = _pdfText.Remove(i--, 1);
                 }
             }
@@ -415,7 +421,8 @@ namespace NotepadEnhanced.GUI {
 
         protected override void OnClosed(EventArgs e) {
             base.OnClosed(e);
-            if (_pdfReader != null)
+            // A running worker still reads the pages; it closes the reader itself when done.
+            if (_pdfReader != null && !backgroundWorker.IsBusy)
                 _pdfReader.Close();
         }
 
